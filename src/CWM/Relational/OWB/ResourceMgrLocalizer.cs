@@ -1,0 +1,27 @@
+using BusinessObjects.Localization;
+
+namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
+{
+    /// <summary>
+    /// Members stay renameable; only the type name is kept.
+    /// </summary>
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = false)]
+    [Localizer("ResourceMgr")]
+    internal sealed class ResourceMgrLocalizer : ILocalizer
+    {
+        public string GetLabel(ResourceMgr.eKeys key) { return ResourceMgr.GetLabel(key); }
+
+        public string GetLabel(int key) { return ResourceMgr.GetLabel(key); }
+
+        /// <summary>
+        /// Returns a fixed 166, not a count taken from ResourceMgr, so it must be updated by hand
+        /// whenever labels are added or removed.
+        /// </summary>
+        public int Count { get { return 166; } }
+
+        public string[] GetKeys() { return ResourceMgr.GetKeys(); }
+
+        public string GetLabel(string key) { return ResourceMgr.GetLabel(key); }
+        public string GetLabelKey(ResourceMgr.eKeys key) { return ResourceMgr.GetLabelKey(key); }
+    }
+}
