@@ -11,7 +11,6 @@ using BusinessObjects.Bridges.Plugin.CWM;
 using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInterface;
 using BusinessObjects.Bridges.Plugin.Common;
 using DSW = BusinessObjects.Bridges.Common.DesignerSdkWrapper;
-using CWMW = BusinessObjects.Bridges.Common.Parser.CWMWriter;
 
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 
@@ -165,13 +164,11 @@ namespace BusinessObjects.Bridges.Plugin.Common.GUI
 		#endregion
 
 		/// <summary>
-		/// The dialog result is not checked: any non-empty FileName, including one left from an
-		/// earlier pick, is copied into the text box even after Cancel.
+		/// Only a file picked with OK is copied into the text box; Cancel leaves it as it was.
 		/// </summary>
 		private void m_btFileChooser_Click(object sender, System.EventArgs e)
 		{
-			m_openFileDialog.ShowDialog(this);
-			if (m_openFileDialog.FileName.Length!=0)
+			if (m_openFileDialog.ShowDialog(this) == DialogResult.OK && m_openFileDialog.FileName.Length!=0)
 			{m_tbFileChooser.Text=m_openFileDialog.FileName;}
 		}
 	}

@@ -7,8 +7,8 @@ using BusinessObjects.Bridges.Plugin.Common.Tools;
 namespace BusinessObjects.Bridges.Plugin.Common.GUI
 {
 	/// <summary>
-	/// Modal progress form that starts the given function on a background thread as soon as it is
-	/// constructed and closes itself when the job ends.
+	/// Modal progress form that starts the given function on a background thread when it is
+	/// loaded and closes itself when the job ends.
 	/// </summary>
 	public class ProgressDialog : System.Windows.Forms.Form
 	{
@@ -50,6 +50,15 @@ namespace BusinessObjects.Bridges.Plugin.Common.GUI
 			// A background thread does not keep the process alive if the application exits during
 			// a load.
 			m_thread.IsBackground = true;
+		}
+
+		/// <summary>
+		/// The thread starts once the dialog has its window, so a job that ends at once can
+		/// still close it.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
 			m_thread.Start();
 		}
 

@@ -1,3 +1,5 @@
+using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI;
+
 namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 {
 	public class PluginImplementation : BusinessObjects.Bridges.PluginInterface.PluginImplementationBase,
@@ -668,7 +670,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 
 			BusinessObjects.Bridges.Common.DesignerSdkWrapper.Connection tgdc = 
 				this.m_iDesigner.Connections[cnx];
-			if (cnx != null)
+			if (tgdc != null)
 			{
                 #region Connection **************************************
 				// The connection name and the type read from the designer's connection are stored

@@ -1,4 +1,5 @@
 using BusinessObjects.Localization;
+using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI;
 
 namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 {
@@ -13,11 +14,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 
         public string GetLabel(int key) { return ResourceMgr.GetLabel(key); }
 
-        /// <summary>
-        /// Returns a fixed 166, not a count taken from ResourceMgr, so it must be updated by hand
-        /// whenever labels are added or removed.
-        /// </summary>
-        public int Count { get { return 166; } }
+        public int Count { get { return ResourceMgr.GetKeys().Length; } }
 
         public string[] GetKeys() { return ResourceMgr.GetKeys(); }
 

@@ -687,14 +687,12 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
         private void m_bParameterFile_Click(object sender, System.EventArgs e)
         {
             // The parameter and custom reference buttons share one dialog, so each sets its own
-            // start folder. A FileName left over from the other button can still be returned on
-            // Cancel.
+            // start folder. Only OK copies the file name, so a FileName left over from the other
+            // button is never returned on Cancel.
             this.m_openFileDialog.InitialDirectory = m_iCWMBuilder.ActiveProperties.Configuration.ParamFilesPath;
             // CheckFileExists is false, so a new parameter file name can be typed; apply() checks
             // only its parent folder.
-            this.m_openFileDialog.ShowDialog( this );
-
-            if( this.m_openFileDialog.FileName.Length != 0 )
+            if( this.m_openFileDialog.ShowDialog( this ) == DialogResult.OK && this.m_openFileDialog.FileName.Length != 0 )
             {
                 this.m_tbParameterFile.Text = m_openFileDialog.FileName;
             }
@@ -703,9 +701,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
         private void m_bCustomReferenceFile_Click(object sender, System.EventArgs e)
         {			
             this.m_openFileDialog.InitialDirectory = m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath;
-            this.m_openFileDialog.ShowDialog( this );
-
-            if( this.m_openFileDialog.FileName.Length != 0 )
+            if( this.m_openFileDialog.ShowDialog( this ) == DialogResult.OK && this.m_openFileDialog.FileName.Length != 0 )
             {
                 this.m_tbCustomReferenceFile.Text = m_openFileDialog.FileName;
             }

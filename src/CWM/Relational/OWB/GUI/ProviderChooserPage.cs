@@ -9,7 +9,6 @@ using BusinessObjects.Bridges.Plugin.CWM;
 using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInterface;
 using BusinessObjects.Bridges.Common.Windows.Forms.ProviderList;
 using DSW = BusinessObjects.Bridges.Common.DesignerSdkWrapper;
-using CWMW = BusinessObjects.Bridges.Common.Parser.CWMWriter;
 using System.Xml;
 using BusinessObjects.Bridges.PluginInterface;
 

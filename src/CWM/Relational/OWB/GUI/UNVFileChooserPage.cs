@@ -271,7 +271,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 					m_iCWMBuilder.BOTreeDataObject.ChildNodes.Clear();
 				}
 				m_iCWMBuilder.ActiveProperties.UniverseFile = m_tbFileChooser.Text;
-				m_iCWMBuilder.ActiveProperties.UniverseName = m_tbFileChooser.Text.Replace("/","\\").Substring(m_tbFileChooser.Text.LastIndexOf("\\") +1).Replace(".unv","");
+				m_iCWMBuilder.ActiveProperties.UniverseName = m_tbFileChooser.Text.Replace("/","\\").Substring(m_tbFileChooser.Text.Replace("/","\\").LastIndexOf("\\") +1).Replace(".unv","");
 				// Uses the UniverseName just set, e.g. path C:\ref, database DB1 and universe
 				// Sales give C:\ref\DB1_Sales.xml.
 				string szFileName = m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath
@@ -302,7 +302,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 			OptionsForm dialog = new OptionsForm(this.m_iCWMBuilder);
 			if(File.Exists(m_tbFileChooser.Text))
 			{
-				string szUnvName = m_tbFileChooser.Text.Replace("/","\\").Substring(m_tbFileChooser.Text.LastIndexOf("\\") +1).Replace(".unv","");
+				string szUnvName = m_tbFileChooser.Text.Replace("/","\\").Substring(m_tbFileChooser.Text.Replace("/","\\").LastIndexOf("\\") +1).Replace(".unv","");
 				string szFileName = m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath
 					+ "\\" + m_iCWMBuilder.ActiveProperties.ActiveDatabase + "_"+ szUnvName + ".xml";
 				dialog.updateDefaultReferenceFile(szFileName);
