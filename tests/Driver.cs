@@ -122,17 +122,21 @@ namespace OWBBridge.Tests
 			return Page(page, p => Press(p, "m_nextButton"));
 		}
 
+		/// <summary>Acts on the front form once it is the one asked for.</summary>
+		public Script Dialog(Func<Form, bool> match, Action<Form> act)
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, Control>, Action<Control>>(f => match(f) ? f : null, f => act((Form)f)));
+			return this;
+		}
+
 		/// <summary>Keeps the text of the message box that shows, and closes it.</summary>
 		public Script Message()
 		{
-			m_steps.Enqueue(new KeyValuePair<Func<Form, Control>, Action<Control>>(
-				f => f.GetType().Name == "MessageBoxForm" ? f : null,
-				f =>
-				{
-					Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-					((Form)f).Close();
-				}));
-			return this;
+			return Dialog(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+				f.Close();
+			});
 		}
 
 		/// <summary>The control named <paramref name="name"/> below <paramref name="root"/>; a shown one unless <paramref name="hidden"/>.</summary>
