@@ -8,6 +8,7 @@ using System.Xml;
 using BusinessObjects.Bridges.Common.Parser;
 using BusinessObjects.Bridges.PluginInterface;
 using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI;
+using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInterface;
 using Xunit;
 
 namespace OWBBridge.Tests
@@ -23,7 +24,7 @@ namespace OWBBridge.Tests
 			string notXmi = Path.Combine(env.Dir, "other.xml");
 			File.WriteAllText(notXmi, "<Model><XMI.content><CWM:Package xmlns:CWM=\"org.omg.CWM1.0\" name=\"X\"/></XMI.content></Model>");
 
-			Assert.Equal(new[] { "SALES", "STOCK" }, env.Builder.getDatabaseList(env.Cwm).Cast<object>().Select(p => ((dynamic)p).Name).Cast<string>());
+			Assert.Equal(new[] { "SALES", "STOCK" }, env.Builder.getDatabaseList(env.Cwm).Cast<DatabaseProvider>().Select(p => p.Name));
 			Assert.Equal(0, env.Builder.getDatabaseList(Path.Combine(env.Dir, "missing.xml")).Count);
 			Assert.Equal(0, env.Builder.getDatabaseList(malformed).Count);
 			Assert.Equal(0, env.Builder.getDatabaseList(notXmi).Count);
