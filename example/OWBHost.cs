@@ -30,6 +30,7 @@ namespace OWBHost
 		private Button m_bCOMUpdate;
 		private Button m_bOptions;
 		private Label m_lbStatus;
+		private PropertyPane m_OptionsPane;
 
 		public HostForm(IDesignerSdkWrapper iDesigner, string szConnection)
 		{
@@ -184,21 +185,24 @@ namespace OWBHost
 		private void m_bOptions_Click(object sender, EventArgs e)
 		{
 			PropertyPane pane = m_iPlugin.OptionsPropertyPage;
+			m_OptionsPane = pane;
 			Form dialog = new Form();
 			Button bOK = new Button();
 			bOK.Text = "OK";
 			bOK.Location = new System.Drawing.Point(pane.Width - 80, pane.Height + 8);
-			bOK.Click += delegate
-			{
-				if (pane.OnApply())
-					dialog.DialogResult = DialogResult.OK;
-			};
+			bOK.Click += new EventHandler(this.m_bOptionsOK_Click);
 			dialog.Text = "Options";
 			dialog.ClientSize = new System.Drawing.Size(pane.Width, pane.Height + 40);
 			dialog.Controls.Add(pane);
 			dialog.Controls.Add(bOK);
 			showStatus("Options: " + dialog.ShowDialog(this));
 			dialog.Dispose();
+		}
+
+		private void m_bOptionsOK_Click(object sender, EventArgs e)
+		{
+			if (m_OptionsPane.OnApply())
+				((Button)sender).FindForm().DialogResult = DialogResult.OK;
 		}
 
 		[STAThread]

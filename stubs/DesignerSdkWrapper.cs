@@ -96,11 +96,6 @@ namespace BusinessObjects.Bridges.Common.DesignerSdkWrapper
 			return connection;
 		}
 
-		public int Count
-		{
-			get { return m_List.Count; }
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return m_List.GetEnumerator();

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace BusinessObjects.Localization
@@ -27,16 +26,8 @@ namespace BusinessObjects.Localization
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
 	public class LocalizerAttribute : Attribute
 	{
-		private string m_szName;
-
 		public LocalizerAttribute(string name)
 		{
-			m_szName = name;
-		}
-
-		public string Name
-		{
-			get { return m_szName; }
 		}
 	}
 }
@@ -127,8 +118,8 @@ namespace BusinessObjects.Forms
 
 		#region Private methods
 		/// <summary>
-		/// The localizer type is looked for in the hosting control's assembly, then in every
-		/// loaded assembly; its constructor may be non-public.
+		/// The localizer type is looked for in the hosting control's assembly; its constructor may
+		/// be non-public.
 		/// </summary>
 		private ILocalizer CreateLocalizer()
 		{
@@ -138,15 +129,6 @@ namespace BusinessObjects.Forms
 			Type type = null;
 			if(m_HostingControl != null)
 				type = m_HostingControl.GetType().Assembly.GetType(m_szLocalizerType);
-			if(type == null)
-			{
-				foreach(Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-				{
-					type = assembly.GetType(m_szLocalizerType);
-					if(type != null)
-						break;
-				}
-			}
 			if(type == null)
 				return null;
 

@@ -6,8 +6,6 @@ namespace BusinessObjects.Bridges.Common.Log
 {
 	public enum MessageType
 	{
-		Information,
-		Warning,
 		Failure
 	}
 

@@ -142,10 +142,6 @@ namespace BusinessObjects.Bridges.PluginInterface
 		private IBdgPluginHost m_Host;
 		#endregion
 
-		protected PluginImplementationBase()
-		{
-		}
-
 		#region Properties
 		public IBdgPluginHost Host
 		{

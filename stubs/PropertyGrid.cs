@@ -70,16 +70,6 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.PropertyGrid
 			return m_List.Count - 1;
 		}
 
-		public int Count
-		{
-			get { return m_List.Count; }
-		}
-
-		public PropertySpec this[int index]
-		{
-			get { return m_List[index]; }
-		}
-
 		public PropertySpec[] ToArray()
 		{
 			return m_List.ToArray();
@@ -231,8 +221,7 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.PropertyGrid
 		}
 
 		/// <summary>
-		/// One descriptor per spec, with its category, description and attributes, keeping those
-		/// that have every attribute of the filter.
+		/// One descriptor per spec, with its category, description and attributes.
 		/// </summary>
 		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
 		{
@@ -247,22 +236,7 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.PropertyGrid
 				if(spec.Attributes != null)
 					specAttributes.AddRange(spec.Attributes);
 
-				PropertySpecDescriptor descriptor = new PropertySpecDescriptor(this, spec, specAttributes.ToArray());
-
-				bool bKeep = true;
-				if(attributes != null)
-				{
-					foreach(Attribute filter in attributes)
-					{
-						if(!descriptor.Attributes.Contains(filter))
-						{
-							bKeep = false;
-							break;
-						}
-					}
-				}
-				if(bKeep)
-					descriptors.Add(descriptor);
+				descriptors.Add(new PropertySpecDescriptor(this, spec, specAttributes.ToArray()));
 			}
 			return new PropertyDescriptorCollection(descriptors.ToArray());
 		}

@@ -54,7 +54,7 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.Wizard
 		}
 
 		/// <summary>
-		/// Called on Next: "" goes to the next page, null stays here, a page's Name goes to that page.
+		/// Called on Next: "" goes to the next page, null stays here.
 		/// </summary>
 		protected internal virtual string OnWizardNext()
 		{
@@ -348,27 +348,9 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.Wizard
 			m_nActivePage = nIndex;
 			WizardPage page = m_Pages[nIndex];
 
-			// Until the page asks for its own buttons: Back when there is history, Next when
-			// pages follow, Finish on the last one.
-			WizardButton buttons = WizardButton.Cancel;
-			if(m_History.Count > 0)
-				buttons |= WizardButton.Back;
-			buttons |= nIndex < m_Pages.Count - 1 ? WizardButton.Next : WizardButton.Finish;
-			SetWizardButtons(buttons);
-
 			page.Visible = true;
 			page.BringToFront();
 			page.OnSetActive();
-		}
-
-		private int FindPage(string szName)
-		{
-			for(int i = 0; i < m_Pages.Count; i++)
-			{
-				if(m_Pages[i].Name == szName)
-					return i;
-			}
-			return -1;
 		}
 
 		private void m_backButton_Click(object sender, EventArgs e)
@@ -383,16 +365,11 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.Wizard
 			if(m_nActivePage < 0)
 				return;
 
-			string szNext = m_Pages[m_nActivePage].OnWizardNext();
-			if(szNext == null)
-				return;
-
-			int nTarget = szNext.Length == 0 ? m_nActivePage + 1 : FindPage(szNext);
-			if(nTarget < 0 || nTarget >= m_Pages.Count || nTarget == m_nActivePage)
+			if(m_Pages[m_nActivePage].OnWizardNext() == null || m_nActivePage + 1 >= m_Pages.Count)
 				return;
 
 			m_History.Push(m_nActivePage);
-			ActivatePage(nTarget);
+			ActivatePage(m_nActivePage + 1);
 		}
 
 		private void m_finishButton_Click(object sender, EventArgs e)
@@ -401,15 +378,11 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.Wizard
 				return;
 
 			this.DialogResult = DialogResult.OK;
-			if(!this.Modal)
-				this.Close();
 		}
 
 		private void m_cancelButton_Click(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.Cancel;
-			if(!this.Modal)
-				this.Close();
 		}
 		#endregion
 	}

@@ -180,7 +180,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 					m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
 			}
 
-			fillCWMTree();
+			fillTree(m_tvCWM, m_iCWMBuilder.CWMTreeDataObject);
 
 			return true;
 		}
@@ -232,14 +232,15 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 		}
 
 		/// <summary>
-		/// One node per table of the CWM tree data object, with one child node per column. Each
-		/// node carries its tree data object in Tag and shows its Checked state.
+		/// One node per child of the root tree data object (a table or class), with one child node
+		/// per column or object. Each node carries its tree data object in Tag and shows its
+		/// Checked state.
 		/// </summary>
-		protected void fillCWMTree()
+		protected void fillTree(TreeView treeView, TreeDataObject root)
 		{
-			m_tvCWM.BeginUpdate();
-			m_tvCWM.Nodes.Clear();
-			foreach (TreeDataObject table in m_iCWMBuilder.CWMTreeDataObject.ChildNodes)
+			treeView.BeginUpdate();
+			treeView.Nodes.Clear();
+			foreach (TreeDataObject table in root.ChildNodes)
 			{
 				TreeNode tableNode = new TreeNode(table.Name);
 				tableNode.Tag = table;
@@ -251,10 +252,10 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 					columnNode.Checked = column.Checked;
 					tableNode.Nodes.Add(columnNode);
 				}
-				m_tvCWM.Nodes.Add(tableNode);
+				treeView.Nodes.Add(tableNode);
 			}
-			m_tvCWM.ExpandAll();
-			m_tvCWM.EndUpdate();
+			treeView.ExpandAll();
+			treeView.EndUpdate();
 		}
 
 		/// <summary>

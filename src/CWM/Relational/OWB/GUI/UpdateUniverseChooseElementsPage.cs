@@ -186,11 +186,11 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 
 			if (m_iCWMBuilder.BOTreeDataObject.ChildNodes.Count == 0)
 			{
-				if (!runJob(delegate { m_iCWMBuilder.loadBOTree(m_iDesignerWrapper); }, "LoadBO"))
+				if (!runJob(new Job.FunctionToThread(this.loadBOTree), "LoadBO"))
 					m_iCWMBuilder.BOTreeDataObject.ChildNodes.Clear();
 			}
 
-			fillBOTree();
+			fillTree(m_tvBO, m_iCWMBuilder.BOTreeDataObject);
 
 			return true;
 		}
@@ -199,27 +199,9 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 
 		#region Private Methods
 
-		/// <summary>
-		/// One node per class of the BO tree data object, with one child node per object.
-		/// </summary>
-		private void fillBOTree()
+		private void loadBOTree()
 		{
-			m_tvBO.BeginUpdate();
-			m_tvBO.Nodes.Clear();
-			foreach (TreeDataObject universeClass in m_iCWMBuilder.BOTreeDataObject.ChildNodes)
-			{
-				TreeNode classNode = new TreeNode(universeClass.Name);
-				classNode.Tag = universeClass;
-				foreach (TreeDataObject universeObject in universeClass.ChildNodes)
-				{
-					TreeNode objectNode = new TreeNode(universeObject.Name);
-					objectNode.Tag = universeObject;
-					classNode.Nodes.Add(objectNode);
-				}
-				m_tvBO.Nodes.Add(classNode);
-			}
-			m_tvBO.ExpandAll();
-			m_tvBO.EndUpdate();
+			m_iCWMBuilder.loadBOTree(m_iDesignerWrapper);
 		}
 
 		#endregion

@@ -164,13 +164,13 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 					universe.Tables.Add(tableNode.Name);
 					trace.Add("Added table " + tableNode.Name);
 				}
-				UniverseClass universeClass = universe.Classes.Find(c => c.Name == tableNode.Name);
+				UniverseClass universeClass = this.findClass(universe, tableNode.Name);
 				if(universeClass == null)
 					universeClass = this.addClass(universe, tableNode.Name);
 
 				foreach(TreeDataObject columnNode in tableNode.ChildNodes)
 				{
-					UniverseObject universeObject = universeClass.Objects.Find(o => o.Name == columnNode.Name);
+					UniverseObject universeObject = this.findObject(universeClass, columnNode.Name);
 					if(universeObject == null)
 					{
 						this.addObject(universeClass, tableNode.Name, columnNode, trace);
@@ -189,8 +189,8 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 			#region Remove what the CWM no longer holds ******************************************
 			foreach(TreeDataObject previousTable in previous)
 			{
-				TreeDataObject cwmTable = cwmTables.Find(t => t.Name == previousTable.Name);
-				UniverseClass universeClass = universe.Classes.Find(c => c.Name == previousTable.Name);
+				TreeDataObject cwmTable = this.findNode(cwmTables, previousTable.Name);
+				UniverseClass universeClass = this.findClass(universe, previousTable.Name);
 				if(cwmTable == null)
 				{
 					bool bRemoved = universe.Tables.Remove(previousTable.Name);
@@ -203,7 +203,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 
 				// The tables and columns of the previous reference that the CWM still holds stay
 				// in the new one.
-				TreeDataObject tableNode = reference.Find(t => t.Name == previousTable.Name);
+				TreeDataObject tableNode = this.findNode(reference, previousTable.Name);
 				if(tableNode == null)
 				{
 					tableNode = new TreeDataObject(cwmTable.Name, cwmTable.Description);
@@ -211,13 +211,13 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 				}
 				foreach(TreeDataObject previousColumn in previousTable.ChildNodes)
 				{
-					if(cwmTable.ChildNodes.Find(c => c.Name == previousColumn.Name) != null)
+					if(this.findNode(cwmTable.ChildNodes, previousColumn.Name) != null)
 					{
-						if(tableNode.ChildNodes.Find(c => c.Name == previousColumn.Name) == null)
+						if(this.findNode(tableNode.ChildNodes, previousColumn.Name) == null)
 							tableNode.ChildNodes.Add(new TreeDataObject(previousColumn.Name, ""));
 						continue;
 					}
-					UniverseObject universeObject = universeClass == null ? null : universeClass.Objects.Find(o => o.Name == previousColumn.Name);
+					UniverseObject universeObject = universeClass == null ? null : this.findObject(universeClass, previousColumn.Name);
 					if(universeObject != null)
 					{
 						universeClass.Objects.Remove(universeObject);
@@ -337,6 +337,36 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 			trace.Add("Added object " + szTableName + "." + columnNode.Name);
 		}
 
+		private UniverseClass findClass(Universe universe, string szName)
+		{
+			foreach(UniverseClass universeClass in universe.Classes)
+			{
+				if(universeClass.Name == szName)
+					return universeClass;
+			}
+			return null;
+		}
+
+		private UniverseObject findObject(UniverseClass universeClass, string szName)
+		{
+			foreach(UniverseObject universeObject in universeClass.Objects)
+			{
+				if(universeObject.Name == szName)
+					return universeObject;
+			}
+			return null;
+		}
+
+		private TreeDataObject findNode(List<TreeDataObject> nodes, string szName)
+		{
+			foreach(TreeDataObject node in nodes)
+			{
+				if(node.Name == szName)
+					return node;
+			}
+			return null;
+		}
+
 		/// <summary>
 		/// KEEP: the universe's description; REPLACE: the CWM's; CONCAT: the universe's followed by
 		/// the CWM's, unless the universe's already contains it.
@@ -434,28 +464,28 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInter
 		/// </summary>
 		private void writeParameterFile()
 		{
-			BuildProperties p = m_iActiveProperties;
-			if(p.ParameterFile.Length == 0)
+			BuildProperties properties = m_iActiveProperties;
+			if(properties.ParameterFile.Length == 0)
 				return;
 
 			XmlWriterSettings settings = new XmlWriterSettings();
 			settings.Indent = true;
-			using(XmlWriter writer = XmlWriter.Create(p.ParameterFile, settings))
+			using(XmlWriter writer = XmlWriter.Create(properties.ParameterFile, settings))
 			{
 				writer.WriteStartElement("BuildProperties");
-				writer.WriteElementString("ActionType", p.ActionType.ToString());
-				writer.WriteElementString("CWMFile", p.CWMFile);
-				writer.WriteElementString("ActiveDatabase", p.ActiveDatabase);
-				writer.WriteElementString("ActiveConnection", p.ActiveConnection);
-				writer.WriteElementString("ActiveConnectionType", p.ActiveConnectionType.ToString());
-				writer.WriteElementString("UniverseName", p.UniverseName);
-				writer.WriteElementString("UniverseFile", p.UniverseFile);
-				writer.WriteElementString("SaveUniverseAutomatically", XmlConvert.ToString(p.SaveUniverseAutomatically));
-				writer.WriteElementString("ReplaceExistingUniverse", XmlConvert.ToString(p.ReplaceExistingUniverse));
-				writer.WriteElementString("ReferenceFileType", p.ReferenceFileType.ToString());
-				writer.WriteElementString("ReferenceFile", p.ReferenceFile);
-				writer.WriteElementString("TracesDirectory", p.TracesDirectory);
-				writer.WriteElementString("OptionTechnicalDescription", p.OptionTechnicalDescription.ToString());
+				writer.WriteElementString("ActionType", properties.ActionType.ToString());
+				writer.WriteElementString("CWMFile", properties.CWMFile);
+				writer.WriteElementString("ActiveDatabase", properties.ActiveDatabase);
+				writer.WriteElementString("ActiveConnection", properties.ActiveConnection);
+				writer.WriteElementString("ActiveConnectionType", properties.ActiveConnectionType.ToString());
+				writer.WriteElementString("UniverseName", properties.UniverseName);
+				writer.WriteElementString("UniverseFile", properties.UniverseFile);
+				writer.WriteElementString("SaveUniverseAutomatically", XmlConvert.ToString(properties.SaveUniverseAutomatically));
+				writer.WriteElementString("ReplaceExistingUniverse", XmlConvert.ToString(properties.ReplaceExistingUniverse));
+				writer.WriteElementString("ReferenceFileType", properties.ReferenceFileType.ToString());
+				writer.WriteElementString("ReferenceFile", properties.ReferenceFile);
+				writer.WriteElementString("TracesDirectory", properties.TracesDirectory);
+				writer.WriteElementString("OptionTechnicalDescription", properties.OptionTechnicalDescription.ToString());
 				writer.WriteEndElement();
 			}
 		}
