@@ -50,8 +50,8 @@ namespace OWBBridge.Tests
 		public UniverseBuilder Builder { get { return Impl.Builder; } }
 		public string UnvFile(string name) { return Path.Combine(UnvDir, name + ".unv"); }
 
-		/// <summary>Builds universe <paramref name="name"/> of SALES with every element, as the plug-in's build does.</summary>
-		public void Build(string name)
+		/// <summary>Builds universe <paramref name="name"/> of SALES with every element but the columns <paramref name="columnsLeftOut"/>, as the plug-in's build does.</summary>
+		public void Build(string name, params string[] columnsLeftOut)
 		{
 			BuildProperties p = Builder.ActiveProperties;
 			p.CWMFile = Cwm;
@@ -59,6 +59,9 @@ namespace OWBBridge.Tests
 			p.ActiveConnection = "Sales";
 			p.UniverseName = name;
 			Builder.loadCWMTree();
+			foreach (TreeDataObject table in Builder.CWMTreeDataObject.ChildNodes)
+				foreach (TreeDataObject column in table.ChildNodes)
+					column.Checked = !columnsLeftOut.Contains(column.Name);
 			Builder.buildUniverse(Designer);
 			Builder.CWMTreeDataObject.ChildNodes.Clear();
 		}

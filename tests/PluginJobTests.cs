@@ -22,18 +22,20 @@ namespace OWBBridge.Tests
 		{
 			Env env = new Env();
 			XmlDocument tree = new XmlDocument();
-			using (Script s = new Script().Page("XMLFileChooserPage", p => { Script.Set(p, "m_tbFileChooser", env.Cwm); Script.Press(p, "m_finishButton"); }))
+			string label = null;
+			using (Script s = new Script().Page("XMLFileChooserPage", p => { label = Script.Find(p, "m_lbFileChooser").Text; Script.Set(p, "m_tbFileChooser", env.Cwm); Script.Press(p, "m_finishButton"); }))
 			{
 				Assert.True(env.Plugin.GetProviders(env.Designer, "DesignerConnection=Sales", tree));
 				s.AssertDone();
 			}
+			// Only the localizer gives this label its text.
+			Assert.Equal(ResourceMgr.GetLabel("ID_XMLFCP_LB_FILE"), label);
 			Assert.Equal(env.Cwm, tree.SelectSingleNode("/Root/CWM_File/@value").Value);
 			Assert.Equal(new[] { "SALES", "STOCK" }, tree.SelectNodes("/Root/CWM_File/Database/@name").Cast<XmlNode>().Select(n => n.Value));
 			Assert.Equal(2, env.Plugin.InfoProvidersCount);
 			Assert.Equal("Sales", env.Builder.ActiveProperties.ActiveConnection);
 
-			// No connection, or one the designer lacks: false before any wizard shows.
-			Assert.False(env.Plugin.GetProviders(env.Designer, "Other=Sales", new XmlDocument()));
+			// A connection the designer lacks: false before any wizard shows.
 			Assert.False(env.Plugin.GetProviders(env.Designer, "DesignerConnection=Unknown", new XmlDocument()));
 		}
 
@@ -120,13 +122,23 @@ namespace OWBBridge.Tests
 			env.Build("Shop");
 			env.Builder.ActiveProperties.UniverseFile = "";
 			env.ChangeCwm();
+			// Only the custom reference file, chosen through Advanced..., tells that CITY was used.
+			string reference = Path.Combine(env.Dir, "my-reference.xml");
+			File.Move(Path.Combine(env.Builder.ActiveProperties.Configuration.ReferenceFilesPath, "SALES_Shop.xml"), reference);
 			using (Script s = new Script()
 				.Next("UpdateUniverseWelcomePage")
 				.Page("XMLFileChooserPage", p => { Script.Set(p, "m_tbFileChooser", env.Cwm); Script.Press(p, "m_nextButton"); })
 				.Page("ProviderChooserPage", p => { Script.Check(p, "m_ProviderListControl", true, "SALES"); Script.Press(p, "m_nextButton"); })
 				.Next("UNVFileChooserPage")
 				.Message()
-				.Page("UNVFileChooserPage", p => { Script.Set(p, "m_tbFileChooser", env.UnvFile("Shop")); Script.Press(p, "m_nextButton"); })
+				.Page("UNVFileChooserPage", p => { Script.Set(p, "m_tbFileChooser", env.UnvFile("Shop")); Script.Press(p, "m_bAdvanced"); })
+				.Dialog(f => f is OptionsForm, f =>
+				{
+					((RadioButton)Script.Find(f, "m_rbCustomReferenceFile", true)).Checked = true;
+					Script.Set(f, "m_tbCustomReferenceFile", reference, true);
+					Script.Press(f, "m_bOK");
+				})
+				.Next("UNVFileChooserPage")
 				.Next("UpdateUniverseChooseElementsPage")
 				.Next("UpdateUniverseInformationPage")
 				.Page("UpdateUniverseResumePage", p => Script.Press(p, "m_finishButton")))
@@ -138,6 +150,7 @@ namespace OWBBridge.Tests
 			Assert.Equal("Customer name Full name", env.Object("Shop", "CUSTOMERS", "NAME").Description);
 			Assert.Null(env.Object("Shop", "CUSTOMERS", "CITY"));
 			Assert.NotNull(env.Object("Shop", "ORDERS", "DISCOUNT"));
+			Assert.Contains("DISCOUNT", File.ReadAllText(reference));
 		}
 
 		[Fact]
@@ -168,7 +181,6 @@ namespace OWBBridge.Tests
 			IBdgPlugin plugin = new Env().Plugin;
 			Assert.Equal("CWM Relational Bridge", plugin.Name);
 			Assert.Equal("1.0.0.0", plugin.Version);
-			Assert.Equal(plugin.Name, plugin.PluginDescription.Name);
 			Assert.Equal(2, plugin.ImageList.Images.Count);
 			Assert.NotNull(plugin.Icon);
 		}

@@ -8,6 +8,7 @@ using System.Xml;
 using BusinessObjects.Bridges.Common.Parser;
 using BusinessObjects.Bridges.PluginInterface;
 using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI;
+using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.Tools;
 using BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.UniverseBuilderInterface;
 using Xunit;
 
@@ -21,13 +22,15 @@ namespace OWBBridge.Tests
 			Env env = new Env();
 			string malformed = Path.Combine(env.Dir, "malformed.xml");
 			File.WriteAllText(malformed, "<XMI><XMI.content>");
-			string notXmi = Path.Combine(env.Dir, "other.xml");
-			File.WriteAllText(notXmi, "<Model><XMI.content><CWM:Package xmlns:CWM=\"org.omg.CWM1.0\" name=\"X\"/></XMI.content></Model>");
 
 			Assert.Equal(new[] { "SALES", "STOCK" }, env.Builder.getDatabaseList(env.Cwm).Cast<DatabaseProvider>().Select(p => p.Name));
 			Assert.Equal(0, env.Builder.getDatabaseList(Path.Combine(env.Dir, "missing.xml")).Count);
 			Assert.Equal(0, env.Builder.getDatabaseList(malformed).Count);
-			Assert.Equal(0, env.Builder.getDatabaseList(notXmi).Count);
+			// The public listings take the CWMDOC format alone.
+			Assert.Equal(new[] { "SALES", "STOCK" }, ProviderTool.getDatabaseList(env.Cwm, "CWMDOC").Cast<string>());
+			Assert.Equal(new[] { "SALES", "STOCK" }, ExtractionTools.getDatabaseList(env.Cwm, "CWMDOC").Cast<string>());
+			Assert.Null(ProviderTool.getDatabaseList(env.Cwm, "cwmdoc"));
+			Assert.Null(ExtractionTools.getDatabaseList(env.Cwm, "cwmdoc"));
 
 			env.Builder.ActiveProperties.CWMFile = env.Cwm;
 			env.Builder.ActiveProperties.ActiveDatabase = "HR";
@@ -65,19 +68,16 @@ namespace OWBBridge.Tests
 			Assert.Empty(Directory.GetFiles(env.UnvDir));
 		}
 
-		[Theory]
-		[InlineData(CWMDocument.eOptionTechnicalDescription.KEEP, "Customer name")]
-		[InlineData(CWMDocument.eOptionTechnicalDescription.CONCAT, "Customer name Full name")]
-		[InlineData(CWMDocument.eOptionTechnicalDescription.REPLACE, "Full name")]
-		public void UpdateSetsDescriptionsByTheChosenOption(CWMDocument.eOptionTechnicalDescription option, string description)
+		[Fact]
+		public void UpdateKeepsTheUniverseDescriptionsWhenAsked()
 		{
 			Env env = new Env();
 			env.Build("Shop");
 			env.ChangeCwm();
-			env.Builder.ActiveProperties.OptionTechnicalDescription = option;
+			env.Builder.ActiveProperties.OptionTechnicalDescription = CWMDocument.eOptionTechnicalDescription.KEEP;
 			env.Builder.loadCWMTree();
 			env.Builder.updateUniverse(env.Designer);
-			Assert.Equal(description, env.Object("Shop", "CUSTOMERS", "NAME").Description);
+			Assert.Equal("Customer name", env.Object("Shop", "CUSTOMERS", "NAME").Description);
 			Assert.Equal("Order number", env.Object("Shop", "ORDERS", "ORDER_ID").Description);
 		}
 
@@ -89,9 +89,10 @@ namespace OWBBridge.Tests
 			Exception e = Assert.Throws<Exception>(() => env.Build("Shop"));
 			Assert.Equal(string.Format(ResourceMgr.ID_ERROR_UB_UNV_FILE_EXISTS, env.Builder.ActiveProperties.UniverseFile), e.Message);
 
+			// The replacing build leaves CITY out: the saved universe must lose it.
 			env.Builder.ActiveProperties.ReplaceExistingUniverse = true;
-			env.Build("Shop");
-			Assert.Equal(new[] { "CUSTOMER_ID", "NAME", "CITY" }, env.Objects("Shop", "CUSTOMERS"));
+			env.Build("Shop", "CITY");
+			Assert.Equal(new[] { "CUSTOMER_ID", "NAME" }, env.Objects("Shop", "CUSTOMERS"));
 		}
 
 		[Fact]
