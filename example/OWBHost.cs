@@ -184,16 +184,15 @@ namespace OWBHost
 
 		private void m_bOptions_Click(object sender, EventArgs e)
 		{
-			PropertyPane pane = m_iPlugin.OptionsPropertyPage;
-			m_OptionsPane = pane;
+			m_OptionsPane = m_iPlugin.OptionsPropertyPage;
 			Form dialog = new Form();
 			Button bOK = new Button();
 			bOK.Text = "OK";
-			bOK.Location = new System.Drawing.Point(pane.Width - 80, pane.Height + 8);
+			bOK.Location = new System.Drawing.Point(m_OptionsPane.Width - 80, m_OptionsPane.Height + 8);
 			bOK.Click += new EventHandler(this.m_bOptionsOK_Click);
 			dialog.Text = "Options";
-			dialog.ClientSize = new System.Drawing.Size(pane.Width, pane.Height + 40);
-			dialog.Controls.Add(pane);
+			dialog.ClientSize = new System.Drawing.Size(m_OptionsPane.Width, m_OptionsPane.Height + 40);
+			dialog.Controls.Add(m_OptionsPane);
 			dialog.Controls.Add(bOK);
 			showStatus("Options: " + dialog.ShowDialog(this));
 			dialog.Dispose();
