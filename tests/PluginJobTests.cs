@@ -47,15 +47,18 @@ namespace OWBBridge.Tests
 			env.Builder.ActiveProperties.ActiveConnection = "Sales";
 			ProviderCollection providers = new ProviderCollection();
 			providers.Add(new Provider("Database", "SALES"));
+			string subtitle = null;
 			using (Script s = new Script()
 				.Next("BuildUniverseWelcomePage")
 				.Page("BuildUniverseChooseElementsPage", p => { Script.Check(p, "m_tvCWM", false, "CITY"); Script.Press(p, "m_nextButton"); })
 				.Page("BuildUniverseInformationPage", p => { Script.Set(p, "m_tbUniverseName", "Shop"); Script.Press(p, "m_nextButton"); })
-				.Page("BuildUniverseResumePage", p => Script.Press(p, "m_finishButton")))
+				.Page("BuildUniverseResumePage", p => { subtitle = Script.Find(p, "m_subtitleLabel").Text; Script.Press(p, "m_finishButton"); }))
 			{
 				Assert.True(env.Plugin.BuildUniverse(tModePluginBuilder.UMB_UI, env.Designer, IntPtr.Zero, providers));
 				s.AssertDone();
 			}
+			// The last page names the button it offers: Finish starts the build.
+			Assert.Contains("click Finish", subtitle);
 			Assert.Equal(new[] { "CUSTOMERS", "ORDERS" }, env.Designer.Universes.Open(env.UnvFile("Shop")).Tables);
 			Assert.Equal(new[] { "CUSTOMER_ID", "NAME" }, env.Objects("Shop", "CUSTOMERS"));
 			Assert.Equal("ORDERS.AMOUNT", env.Object("Shop", "ORDERS", "AMOUNT").Select);

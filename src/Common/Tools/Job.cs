@@ -184,7 +184,6 @@ namespace BusinessObjects.Bridges.Plugin.Common.Tools
 				// Cancels the automatic rethrow at the end of this catch, so the end time is still
 				// recorded and the final event still raised.
 				Thread.ResetAbort();
-				UpdateJobStatus();
 			} 
 			catch (Exception e)
 			{

@@ -120,7 +120,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 				// repaints the parent after the dialog closes.
 				if(this.Host!=null)
 					this.Host.Parent.Refresh();
-				this.getProviders(tree);
+				bReturn = this.getProviders(tree);
 			}
 			else
 				bReturn = false;
@@ -151,7 +151,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 			{
 				if(this.Host!=null)
 					this.Host.Parent.Refresh();
-				this.getProviders(tree);
+				bReturn = this.getProviders(tree);
 			}
 			else
 				bReturn = false;
@@ -314,6 +314,8 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 			else
 				this.m_iDesigner.Visible	= bOldVisible;
 
+			wizard.Dispose();
+
 			#region update Project tree ******************************************
 			// Clearing runs whether the wizard was accepted or cancelled. Resetting ActionType to
 			// UpdateProvider leaves the builder ready for the next database listing rather than
@@ -358,6 +360,8 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 			else
 				this.m_iDesigner.Visible	= bOldVisible;
 
+			wizard.Dispose();
+
 			#region update Project tree ******************************************
 			// Unlike the build path, both the CWM and BO trees are emptied here, since an update
 			// fills both. ActionType goes back to UpdateProvider whether or not the update
@@ -391,6 +395,8 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 			if(wizard.ShowDialog(wizard.OwnerForm)!=System.Windows.Forms.DialogResult.Cancel)
 				bReturn = this.buildUniverse();
 
+			wizard.Dispose();
+
 			#region update Project tree ******************************************
 			this.m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
 			#endregion *************
@@ -416,6 +422,8 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 			if(wizard.ShowDialog(wizard.OwnerForm)!=System.Windows.Forms.DialogResult.Cancel)
 				bReturn = this.updateUniverse();
 
+			wizard.Dispose();
+
 			#region update Project tree ******************************************
 			this.m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
 			this.m_iCWMBuilder.BOTreeDataObject.ChildNodes.Clear();
@@ -425,14 +433,15 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 		}
 		#endregion ******************************************
 		#region actions *************
-		public void getProviders
+		public bool getProviders
 			(
 			System.Xml.XmlDocument tree
 			)
 		{		
 			// The wait cursor is reset on both the success path and the failure path. Exceptions
-			// are logged and shown to the user and are not rethrown, so callers see no failure
-			// from this method.
+			// are logged and shown to the user and are not rethrown; false tells callers of the
+			// failure.
+			bool bRet = true;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			try
 			{
@@ -469,8 +478,9 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB
 						System.Windows.Forms.MessageBoxButtons.OK,
 						System.Windows.Forms.MessageBoxIcon.Error
 					);
+				bRet=false;
 			}
-
+			return bRet;
 		}
 
 		public bool buildUniverse

@@ -95,7 +95,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
             // m_subtitleLabel
             // 
             this.m_subtitleLabel.Name = "m_subtitleLabel";
-            this.m_subtitleLabel.Text = "Verify the information below and click Next to start universe generation.";
+            this.m_subtitleLabel.Text = "Verify the information below and click Finish to start universe generation.";
             this.m_textLocalizer.SetTextID(this.m_subtitleLabel, "ID_BURP_SUBTITLELABEL");
             // 
             // m_headerPanel

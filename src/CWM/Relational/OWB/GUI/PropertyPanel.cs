@@ -535,8 +535,21 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
 
             // Directory.GetParent is called only on non-blank text, so blank or whitespace-only
             // input goes straight to the error path. A bare root such as "C:\" also gives null and
-            // is rejected. The parameter file itself need not exist; only its folder is checked.
-            DirectoryInfo dirInfo = this.m_tbParameterFile.Text.Trim().Length != 0 ? Directory.GetParent(this.m_tbParameterFile.Text) : null;
+            // is rejected, and so is a path holding characters that no path may hold. The parameter
+            // file itself need not exist; only its folder is checked.
+            DirectoryInfo dirInfo = null;
+            try
+            {
+                dirInfo = this.m_tbParameterFile.Text.Trim().Length != 0 ? Directory.GetParent(this.m_tbParameterFile.Text) : null;
+            }
+            catch (ArgumentException)
+            {
+                // dirInfo stays null, so the message below is shown.
+            }
+            catch (NotSupportedException)
+            {
+                // A colon past the drive: the same message.
+            }
             if (dirInfo == null || !dirInfo.Exists)
             {
                 MessageBox.Show(BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI.ResourceMgr.ID_ERROR_PP_XML_PARAM_PARENT_DIR, 
@@ -556,9 +569,10 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
             // designer defaults that must not overwrite the properties.
             if (m_iCWMBuilder.ActiveProperties.ActionType == BuildProperties.tActionType.UPDATE)
             {              
-                // When the group is disabled the stored reference file and its type are left as
-                // they were. The description option below is still saved.
-                if (m_gbReferenceFile.Enabled)
+                // When the choice is disabled, by enableReferenceFile(false) or with its group,
+                // the stored reference file and its type are left as they were. The description
+                // option below is still saved.
+                if (m_rbCustomReferenceFile.Enabled)
                 {
                     if (this.m_rbCustomReferenceFile.Checked)
                     {
@@ -637,7 +651,7 @@ namespace BusinessObjects.Bridges.Plugin.CWM.Relational.OWB.GUI
         {
             m_rbDefaultReferenceFile.Enabled = bEnabled;
             m_rbCustomReferenceFile.Enabled = bEnabled;
-            m_bCustomReferenceFile.Enabled = bEnabled;
+            m_bCustomReferenceFile.Enabled = bEnabled && !m_rbDefaultReferenceFile.Checked;
             if (bEnabled)
             {
                 if (m_rbDefaultReferenceFile.Checked)
